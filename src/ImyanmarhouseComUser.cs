@@ -1,0 +1,13 @@
+using Newtonsoft.Json;
+
+namespace Obsalin
+{
+    public class ImyanmarhouseComUser
+    {
+        public ImyanmarhouseComUserData data
+        {
+            get;
+            set;
+        }
+    }
+}
