@@ -45,7 +45,7 @@ namespace Obsalin
             }
         }
 
-        private void ResetToIdleState()
+        private void StopScrape()
         {
             Session.IsStopScroll = true;
             Session.IsProcessing = false;

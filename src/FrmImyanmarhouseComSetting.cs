@@ -87,6 +87,57 @@ namespace Obsalin
       this.SetFilterPhoneInitial();
     }
 
+    private void IntervalListMin_TextChanged(object sender, EventArgs e)
+    {
+      if (int.TryParse(IntervalListMin.Text, out int value))
+        Session.Cfg.IntervalListMin = value;
+    }
+
+    private void IntervalListMax_TextChanged(object sender, EventArgs e)
+    {
+      if (int.TryParse(IntervalListMax.Text, out int value))
+        Session.Cfg.IntervalListMax = value;
+    }
+
+    private void IntervalNextPageMin_TextChanged(object sender, EventArgs e)
+    {
+      if (int.TryParse(IntervalNextPageMin.Text, out int value))
+        Session.Cfg.IntervalNextPageMin = value;
+    }
+
+    private void IntervalNextPageMax_TextChanged(object sender, EventArgs e)
+    {
+      if (int.TryParse(IntervalNextPageMax.Text, out int value))
+        Session.Cfg.IntervalNextPageMax = value;
+    }
+
+    private void IntervalDetailMin_TextChanged(object sender, EventArgs e)
+    {
+      if (int.TryParse(IntervalDetailMin.Text, out int value))
+        Session.Cfg.IntervalDetailMin = value;
+    }
+
+    private void IntervalDetailMax_TextChanged(object sender, EventArgs e)
+    {
+      if (int.TryParse(IntervalDetailMax.Text, out int value))
+        Session.Cfg.IntervalDetailMax = value;
+    }
+
+    private void Username_TextChanged(object sender, EventArgs e)
+    {
+      Session.Cfg.Username = Username.Text;
+    }
+
+    private void Password_TextChanged(object sender, EventArgs e)
+    {
+      Session.Cfg.Password = string.IsNullOrEmpty(Password.Text) ? "" : Extensions.EncryptRSA(Password.Text, Module1.SERT("ˉˋˈ˅ˈ˅ˎˈˍˍ˄", 1657898688));
+    }
+
+    private void FilterUrls_TextChanged(object sender, EventArgs e)
+    {
+      Session.Cfg.FilterUrls = FilterUrls.Text;
+    }
+
     public void SetCfg(AppSettings cfg)
     {
       Username.Text = cfg.Username;
