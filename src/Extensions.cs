@@ -27,7 +27,7 @@ namespace Obsalin
         /// <summary>The part after the last separator (the whole text when there is none).</summary>
         public static string SplitLast(this string text, string separator, bool removeEmptyEntries)
         {
-            return text.Split(separator, removeEmptyEntries ? StringSplitOptions.RemoveEmptyEntries : StringSplitOptions.None).LastOrDefault() ?? "";
+            return text.Split(separator, removeEmptyEntries ? StringSplitOptions.RemoveEmptyEntries : StringSplitOptions.None).Last();
         }
 
         public static string ExtractNumber(this string text)

@@ -74,6 +74,7 @@ namespace Obsalin
             this.LimitResults.Text = "10";
             this.BtnAddList.Text = "+";
             this.BtnRefreshList.Text = "↻";
+            this.BtnProses.Enabled = false;
             this.BtnProses.Click += new System.EventHandler(this.BtnProses_Click);
             this.BtnContinue.Visible = false;
             this.BtnContinue.Click += new System.EventHandler(this.BtnContinue_Click);

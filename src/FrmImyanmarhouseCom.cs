@@ -39,6 +39,7 @@ namespace Obsalin
             await Browser.WebView.EnsureCoreWebView2Async();
             Driver = await Browser.WebView.CoreWebView2.CreateDevToolsContextAsync();
             BtnContinue.Visible = Session.Targets.Count > 0;
+            BtnProses.Enabled = true;
         }
 
         private async void BtnProses_Click(object sender, EventArgs e)
