@@ -353,7 +353,7 @@ namespace Obsalin
 
                         Invoke(new Action(() => LoadResult(tabRes)));
                         Result.AddData(lead);
-                        Session.LastUpdate = DateTime.Now;
+                        Session.LastUpdate = DateTime.UtcNow;
                         SaveSession(false);
                         if (updateCounterSite == null)
                         {
@@ -408,7 +408,7 @@ namespace Obsalin
                 StopScrape();
                 timerSaveSetting.Enabled = false;
                 Session.LastProcess = Module1.SERT("", 1872726446);
-                Session.LastUpdate = DateTime.Now;
+                Session.LastUpdate = DateTime.UtcNow;
                 SaveSession(false);
 
                 step = 24;

@@ -8,6 +8,7 @@ namespace Obsalin
         public string Stop { get; set; } = "Stop";
         public string Start { get; set; } = "Start";
         public string GetDetail { get; set; } = "Get detail";
+        public string GetList { get; set; } = "Get list";
         public string DetailDataNotFound { get; set; } = "Detail data not found";
         public string LinkToUserNotFound { get; set; } = "Link to user not found";
         public string DuplicateData { get; set; } = "Duplicate data";
