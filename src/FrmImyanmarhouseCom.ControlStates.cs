@@ -1,5 +1,4 @@
 using Microsoft.Web.WebView2.Core;
-using Obsalin;
 using Sunny.UI;
 using System;
 

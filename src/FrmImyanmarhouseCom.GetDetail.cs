@@ -1,16 +1,12 @@
-using AngleSharp;
-using AngleSharp.Html.Dom;
 using Mapster;
 using Microsoft.CSharp.RuntimeBinder;
 using Newtonsoft.Json;
 using Obsalin.Shared;
-using Sunny.UI;
 using System;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
-using System.Windows.Forms;
 using WebView2.DevTools.Dom;
 
 namespace Obsalin
