@@ -38,7 +38,6 @@ namespace Obsalin
                     if (!Session.IsProcessing) return;
 
                     step = 3;
-                    LeadTarget leadTarget = target;
                     Lead lead = target.Adapt<Lead>();
                     processed += 1;
                     link = lead.Url;
@@ -65,7 +64,7 @@ namespace Obsalin
                                 Sunny.UI.BaseConfig<TranslationStrings>.Current.DetailDataNotFound
                             ), Module1.SERT("喰喆喕喉", 205280743), true
                         );
-                        Session.Targets.RemoveAll(x => x.Id == leadTarget.Id);
+                        Session.Targets.RemoveAll(x => x.Id == target.Id);
                         goto requestComplete;
                     }
 
@@ -91,7 +90,7 @@ namespace Obsalin
                                 Sunny.UI.BaseConfig<TranslationStrings>.Current.LinkToUserNotFound
                             ), Module1.SERT("‾\u2009\u2009—\u2009", 189603963), true
                         );
-                        Session.Targets.RemoveAll(x => x.Id == leadTarget.Id);
+                        Session.Targets.RemoveAll(x => x.Id == target.Id);
                         goto requestComplete;
                     }
 
@@ -108,14 +107,14 @@ namespace Obsalin
                     }
 
                     step = 8;
-                    var proudct = await Driver.FindElementSafe(
+                    var product = await Driver.FindElementSafe(
                         Module1.SERT("", 1645183444), true
                     );
 
-                    if (proudct != null)
+                    if (product != null)
                     {
-                        await proudct.ScrollIntoViewIfNeededAsync();
-                        await proudct.ClickAsync();
+                        await product.ScrollIntoViewIfNeededAsync();
+                        await product.ClickAsync();
                         var trPhone = await Driver.WaitElementSafe(
                             Module1.SERT("", 1960087709), true, 30000
                         );
@@ -332,7 +331,7 @@ namespace Obsalin
                             Module1.SERT("凹凞凖凟", 258298288), true
                         );
 
-                        Session.Targets.RemoveAll(x => x.Id == leadTarget.Id);
+                        Session.Targets.RemoveAll(x => x.Id == target.Id);
                     }
                     else
                     {
