@@ -1,5 +1,4 @@
 using Microsoft.Web.WebView2.Core;
-using Sunny.UI;
 using System;
 
 namespace Obsalin
@@ -20,7 +19,7 @@ namespace Obsalin
                 BtnExportToExcel.Visible = false;
                 Session.IsProcessing = true;
                 Session.IsStopScroll = true;
-                BtnProses.Text = BaseConfig<TranslationStrings>.Current.Stop;
+                BtnProses.Text = TranslationStrings.Current.Stop;
                 BtnProses.Enabled = true;
                 timerSaveSetting.Enabled = true;
                 timerSaveToDb.Enabled = true;
@@ -55,7 +54,7 @@ namespace Obsalin
             BtnRefreshList.Enabled = true;
             BtnOtherOptions.Enabled = true;
             BtnActions.Enabled = true;
-            BtnProses.Text = BaseConfig<TranslationStrings>.Current.Start;
+            BtnProses.Text = TranslationStrings.Current.Start;
             BtnProses.Enabled = true;
             Progres.Visible = false;
             BtnExportToExcel.Visible = Result.Datas.Count > 0;

@@ -43,7 +43,7 @@ namespace Obsalin
                     link = lead.Url;
                     AddLog(string.Format(
                             Module1.SERT("", 1179092157),
-                            Sunny.UI.BaseConfig<TranslationStrings>.Current.GetDetail,
+                            TranslationStrings.Current.GetDetail,
                             processed, total, lead.Name),
                         Module1.SERT("ᆻᆜᆔᆝ", 2054820338), true
                     );
@@ -61,7 +61,7 @@ namespace Obsalin
                                 Module1.SERT("", 392217903),
                                 step,
                                 lead.Url,
-                                Sunny.UI.BaseConfig<TranslationStrings>.Current.DetailDataNotFound
+                                TranslationStrings.Current.DetailDataNotFound
                             ), Module1.SERT("喰喆喕喉", 205280743), true
                         );
                         Session.Targets.RemoveAll(x => x.Id == target.Id);
@@ -87,7 +87,7 @@ namespace Obsalin
                                 Module1.SERT("", 870751744),
                                 step,
                                 lead.Url,
-                                Sunny.UI.BaseConfig<TranslationStrings>.Current.LinkToUserNotFound
+                                TranslationStrings.Current.LinkToUserNotFound
                             ), Module1.SERT("‾\u2009\u2009—\u2009", 189603963), true
                         );
                         Session.Targets.RemoveAll(x => x.Id == target.Id);
@@ -327,7 +327,7 @@ namespace Obsalin
                                 Module1.SERT("", 487841745),
                                 step,
                                 lead.Url,
-                                Sunny.UI.BaseConfig<TranslationStrings>.Current.DuplicateData),
+                                TranslationStrings.Current.DuplicateData),
                             Module1.SERT("凹凞凖凟", 258298288), true
                         );
 
@@ -423,7 +423,7 @@ namespace Obsalin
 
                 step = 25;
                 Browser.WebView.CoreWebView2.Navigate(link);
-                string complete = Sunny.UI.BaseConfig<TranslationStrings>.Current.Completed.Replace(Module1.SERT("", 780379297), ToolName);
+                string complete = TranslationStrings.Current.Completed.Replace(Module1.SERT("", 780379297), ToolName);
 
                 AddLog(complete, Module1.SERT("ꙩꙎꙆꙏ", 494380576), true);
                 ShowSuccessDialog(complete, true);

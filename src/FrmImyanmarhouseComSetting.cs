@@ -160,7 +160,7 @@ namespace Obsalin
 
     public void TranslateForm()
     {
-      TranslationStrings current = Sunny.UI.BaseConfig<TranslationStrings>.Current;
+      TranslationStrings current = TranslationStrings.Current;
       this.Text = current.Options;
       TabOptions.Text = current.Options;
       TabFilters.Text = current.Filters;
@@ -211,7 +211,7 @@ namespace Obsalin
       {
         App.Debug(Module1.SERT("", 510801265) + ex.Message, Module1.SERT("擥擒擒擏擒", 871982240));
       }
-      FilterPhoneInitialInfo.Text = str1 + Module1.SERT("쁇쁉", 1340129385) + Sunny.UI.BaseConfig<TranslationStrings>.Current.PhoneInitial;
+      FilterPhoneInitialInfo.Text = str1 + Module1.SERT("쁇쁉", 1340129385) + TranslationStrings.Current.PhoneInitial;
     }
 
     protected override void Dispose(bool disposing)
