@@ -182,28 +182,21 @@ namespace Obsalin
 
     public void SetFilterPhoneInitial()
     {
-      string str1 = Module1.SERT("", 1752035090);
+      string info = Module1.SERT("", 1752035090);
       try
       {
         FilterPhoneInitial.Text = FilterPhoneInitial.Text.Replace(Module1.SERT("턒", 60936501), "");
         Session.Cfg.FilterPhoneInitial = FilterPhoneInitial.Text;
         if (!string.IsNullOrEmpty(PhoneFormat.Text) && !string.IsNullOrEmpty(FilterPhoneInitial.Text))
         {
-          string text = PhoneFormat.Text;
-          string str21 = Module1.SERT("ﴷ", 1148124447);
-          string str22 = Module1.SERT("ဖ", 2084180031);
-          string str3 = StringHelper.GetBetween(text, str21, str22);
+          string phoneInitial = StringHelper.GetBetween(PhoneFormat.Text, Module1.SERT("ﴷ", 1148124447), Module1.SERT("ဖ", 2084180031));
           if (!string.IsNullOrEmpty(FilterPhoneInitial.Text))
           {
-            string[] strArray1 = FilterPhoneInitial.Text.Split(new string[1]{ Module1.SERT("䛣", 759318232) }, StringSplitOptions.None);
-            List<string> stringList = new List<string>();
-            string[] strArray2 = strArray1;
-            for (int index = 0; index < strArray2.Length; ++index)
-            {
-              string str4 = strArray2[index];
-              stringList.Add(str3 + str4 + Module1.SERT("ЍЍ", 1992885365));
-            }
-            str1 = string.Join(Module1.SERT("\uF096\uF09A", 336064698), (IEnumerable<string>) stringList);
+            string[] initials = FilterPhoneInitial.Text.Split(new string[1]{ Module1.SERT("䛣", 759318232) }, StringSplitOptions.None);
+            List<string> phoneStarts = new List<string>();
+            foreach (string initial in initials)
+              phoneStarts.Add(phoneInitial + initial + Module1.SERT("ЍЍ", 1992885365));
+            info = string.Join(Module1.SERT("\uF096\uF09A", 336064698), phoneStarts);
           }
         }
       }
@@ -211,7 +204,7 @@ namespace Obsalin
       {
         App.Debug(Module1.SERT("", 510801265) + ex.Message, Module1.SERT("擥擒擒擏擒", 871982240));
       }
-      FilterPhoneInitialInfo.Text = str1 + Module1.SERT("쁇쁉", 1340129385) + TranslationStrings.Current.PhoneInitial;
+      FilterPhoneInitialInfo.Text = info + Module1.SERT("쁇쁉", 1340129385) + TranslationStrings.Current.PhoneInitial;
     }
 
     protected override void Dispose(bool disposing)
