@@ -39,7 +39,7 @@ namespace Obsalin
             this.SearchKeyword = "";
             this.Category = "";
             // Defaults to 10 until the caller sets another limit.
-            this.TargetLimit = 0xA;
+            this.TargetLimit = 10;
             this.IsDebug = false;
             this.IsLoadImage = false;
             // Page and ScrollKe both start at 1, not 0.

@@ -1,5 +1,3 @@
-using Newtonsoft.Json;
-
 namespace Obsalin
 {
     public class AppSettings
@@ -80,8 +78,8 @@ namespace Obsalin
         {
             Username = "";
             Password = "";
-            PhoneFormat = global::Module1.SERT("ﴁﴵﴭﴢﴡﴭ﴾ﵬﵤﵧﵵﵹﵥ", 1049623884);
-            FilterPhoneInitial = global::Module1.SERT("⭄", 499592061);
+            PhoneFormat = Module1.SERT("ﴁﴵﴭﴢﴡﴭ﴾ﵬﵤﵧﵵﵹﵥ", 1049623884);
+            FilterPhoneInitial = Module1.SERT("⭄", 499592061);
             IsSaveOnlyHasPhone = false;
             IntervalListMin = 1;
             IntervalListMax = 5;
@@ -89,7 +87,7 @@ namespace Obsalin
             IntervalNextPageMax = 5;
             IntervalDetailMin = 1;
             IntervalDetailMax = 5;
-            FilterUrls = global::Module1.SERT("", 1630291153);
+            FilterUrls = Module1.SERT("", 1630291153);
         }
     }
 }
