@@ -111,25 +111,25 @@ namespace Obsalin
             Result.Grid.Columns["Address"].Width = tabResult.Address;
         }
 
-        private string GetCategoryId(string Category)
+        private string GetCategoryId(string category)
         {
-            string CategoryId = "";
-            switch (Category)
+            string categoryId = "";
+            switch (category)
             {
                 case N.HalalRestaurant: break;
                 default:
-                    if (Category == N.HALAL_CERTIFIED_RESTAURANT)
+                    if (category == N.HALAL_CERTIFIED_RESTAURANT)
                     {
-                        CategoryId = N.rsHalal; break;
+                        categoryId = N.rsHalal; break;
                     }
-                    if (Category == N.RESTAURANTS_AROUND_ME)
+                    if (category == N.RESTAURANTS_AROUND_ME)
                     {
-                        CategoryId = N.rsAroundMe;
+                        categoryId = N.rsAroundMe;
                         break;
                     }
                     break;
             }
-            return CategoryId;
+            return categoryId;
         }
         public void ShowWaiting(int inSecond)
         {
@@ -140,9 +140,9 @@ namespace Obsalin
                 TimerWaiting.Start();
             }));
         }
-        public void AddLog(string Message, string Category = "Info", bool AddToDebug = true)
+        public void AddLog(string message, string category = "Info", bool addToDebug = true)
         {
-            if (Log != null) Log.AddData(ToolName, Message, Category, AddToDebug);
+            if (Log != null) Log.AddData(ToolName, message, category, addToDebug);
         }
         public void TranslateForm()
         {
